@@ -50,6 +50,10 @@ public static class Scene {
 		ghost.GetComponent<ghost_s>().bonus = bonus;
 		Make("skelet", typeof(skelet_s)).GetComponent<skelet_s>().bonus = bonus;
 		Make("witch", typeof(witch_s)).GetComponent<witch_s>().bonus = bonus;
+		// The targets find the button by its clone's name.
+		var button = Make("brain_exp_button", typeof(brain_exp_button_s));
+		button.SetActive(false);
+		UnityEngine.Object.Instantiate(button, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
 	}
 	static GameObject Make (string name, params Type[] parts){
 		var made = new GameObject(name);

@@ -238,7 +238,8 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random draws = new System.Random();
+		// A fixed first seed, so that each run of the start is the same.
+		static System.Random draws = new System.Random(0);
 		public static float value { get { return (float)draws.NextDouble(); } }
 		public static void InitState (int seed){
 			draws = new System.Random(seed);

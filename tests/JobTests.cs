@@ -161,6 +161,36 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void A_won_tap_drops_a_drifting_brain_and_adds_it_to_the_count (){
+		Program.Load(new string[0]);
+		Run(1);
+		Random.InitState(0);
+		Program.Tap("ghost");
+		var bonus = GameObject.Find("brain_bonus(Clone)").transform;
+		var x = bonus.position.x;
+		Run(59);
+		Assert.True(Shows("brains:1", ""));
+		Assert.Equal(x + 29.5, bonus.position.x, 3);
+		Run(1);
+		Assert.Null(GameObject.Find("brain_bonus(Clone)"));
+	}
+
+	[Fact]
+	public void A_second_tap_or_a_lost_chance_adds_no_brain (){
+		Program.Load(new string[0]);
+		Run(1);
+		Random.InitState(0);
+		Program.Tap("ghost");
+		Random.InitState(0);
+		Program.Tap("ghost");
+		Random.InitState(1);
+		Program.Tap("skelet");
+		Run(1);
+		Assert.True(Shows("brains:1", ""));
+		Assert.Single(Object.FindObjectsOfType<brain_bonus_s>());
+	}
+
+	[Fact]
 	public void Dust_scatters_rises_spins_and_fades_away (){
 		Program.Load(new string[0]);
 		Run(6);
