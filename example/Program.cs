@@ -25,6 +25,9 @@ public static class Program {
 	public static void ClickStart (){
 		Player.Click(Screen.width / 2, Screen.height / 2);
 	}
+	public static void ClickConnect (){
+		Player.Click(110, 105);
+	}
 	// As Unity does when the player taps the target.
 	public static void Tap (string target){
 		GameObject.Find(target).SendMessage("OnMouseDown");
@@ -35,6 +38,9 @@ public static class Program {
 		for (var step = 0; step <= 620; step++) {
 			if (step == 1) {
 				ClickStart();
+			}
+			if (step == 2) {
+				ClickConnect();
 			}
 			if (step == 120) {
 				Tap("ghost");

@@ -54,6 +54,7 @@ public static class Scene {
 		var button = Make("brain_exp_button", typeof(brain_exp_button_s));
 		button.SetActive(false);
 		UnityEngine.Object.Instantiate(button, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+		Make("JSUseExample", typeof(JSUseExample), typeof(PlayServiceSignIn));
 	}
 	static GameObject Make (string name, params Type[] parts){
 		var made = new GameObject(name);

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -215,5 +216,16 @@ public class JobTests {
 		Program.Load(new string[0]);
 		Run(10);
 		Assert.Equal(20, GameObject.Find("divider").transform.eulerAngles.y, 4);
+	}
+
+	[Fact]
+	public void Connect_signs_in_and_logs_the_answer (){
+		Program.Load(new string[0]);
+		Run(1);
+		var log = new StringWriter();
+		System.Console.SetOut(log);
+		Program.ClickConnect();
+		Run(1);
+		Assert.Contains("Player Connected Event received", log.ToString());
 	}
 }
