@@ -5,7 +5,7 @@ using UnityEngine;
 // The start: stores each key=value argument as a PlayerPref (angle=N tilts gg instead), loads the
 // scene, plays it as a player would and prints what the player sees and hears.
 public static class Program {
-	static readonly string[] flying = { "ghost", "skelet", "witch", "dust", "brain_bonus(Clone)" };
+	static readonly string[] flying = { "ghost", "skelet", "witch", "brain_bonus(Clone)" };
 	public static void Load (string[] args){
 		Player.Reset();
 		float angle = 0;
@@ -58,9 +58,17 @@ public static class Program {
 				foreach (var head in UnityEngine.Object.FindObjectsOfType<old_head_s>()) {
 					Console.WriteLine(Show("old head", head.text_mesh, head.transform.position));
 				}
+				foreach (var layer in new[] { "back", "star", "fog", "house", "tree", "ground" }) {
+					Console.WriteLine("layer " + layer + " queue " + GameObject.Find(layer).GetComponent<Renderer>().material.renderQueue);
+				}
+			}
+			var dust = GameObject.Find("dust");
+			if (dust != null && step % 5 == 0) {
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "step {0} dust at ({1:0.##}, {2:0.##}) turned {3:0.#} alpha {4:0.##}", step, dust.transform.position.x, dust.transform.position.y, dust.transform.eulerAngles.z, dust.GetComponent<Renderer>().material.GetColor("_Color").a));
 			}
 			if (step % 25 == 1) {
 				Console.WriteLine("step " + step + " screen: " + string.Join("; ", Player.screen));
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "step {0} fog offset {1:0.####}, divider turned {2:0.#}", step, GameObject.Find("fog").GetComponent<Renderer>().material.mainTextureOffset.x, GameObject.Find("divider").transform.eulerAngles.y));
 				foreach (var name in flying) {
 					var target = GameObject.Find(name);
 					if (target != null) {
