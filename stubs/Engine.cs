@@ -60,7 +60,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public Component GetComponent (Type type){ return gameObject.GetComponent(type); }
-		public Component GetComponent (string type){ return gameObject.GetComponent(type); }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
 	}
 
