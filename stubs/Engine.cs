@@ -130,8 +130,11 @@ namespace UnityEngine {
 		public Vector3 eulerAngles {
 			get {
 				var e = rotation.eulerAngles;
-				return new Vector3((e.x % 360 + 360) % 360, (e.y % 360 + 360) % 360, (e.z % 360 + 360) % 360);
+				return new Vector3(Wrap(e.x), Wrap(e.y), Wrap(e.z));
 			}
+		}
+		static float Wrap (float angle){
+			return (angle % 360 + 360) % 360;
 		}
 		public void Rotate (float xAngle, float yAngle, float zAngle){
 			var e = rotation.eulerAngles;
