@@ -14,7 +14,7 @@ public class dust_s : MonoBehaviour {
 		// Shifts x by -0.25 then adds up to 0.5, scattering it within ±0.25 of the spawn point.
 		transform.position = new Vector3(transform.position.x - 0.25f, transform.position.y, transform.position.z);
 		transform.position = new Vector3(transform.position.x + UnityEngine.Random.value * 0.5f, transform.position.y, transform.position.z);
-		if (!(UnityEngine.Random.value <= 0.5f)) {
+		if (UnityEngine.Random.value > 0.5f) {
 			rot = 1;
 		}
 	}

@@ -21,7 +21,7 @@ public class fps_script : MonoBehaviour {
 		accum += Time.timeScale / Time.deltaTime;
 		frames += 1;
 		// Refreshes the text only once per updateInterval, 0.5 s by default.
-		if (!(timeleft > 0)) {
+		if (timeleft <= 0) {
 			fps_text = "fps:" + (accum / frames).ToString("f0");
 			timeleft = updateInterval;
 			accum = 0;

@@ -17,7 +17,7 @@ public class ghost_s : MonoBehaviour {
 	GameObject my_button;
 	public void Start (){
 		start_x = transform.position.x;
-		if (!(UnityEngine.Random.value <= 0.5f)) {
+		if (UnityEngine.Random.value > 0.5f) {
 			((Renderer)GetComponent(typeof(Renderer))).material = mat2;
 		}
 		my_camera = GameObject.Find("camera");
@@ -51,7 +51,7 @@ public class ghost_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y + up, transform.position.z);
 			transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
 			transform.Rotate(0, 0, 20);
-			if (!(transform.position.y >= -4)) {
+			if (transform.position.y < -4) {
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
@@ -60,7 +60,7 @@ public class ghost_s : MonoBehaviour {
 		if (kill == 0) {
 			kill = 1;
 			// A tap gives a bonus with 30% chance, only if a brain_exp_button clone exists.
-			if (!(UnityEngine.Random.value <= 0.7f)) {
+			if (UnityEngine.Random.value > 0.7f) {
 				my_button = GameObject.Find("brain_exp_button(Clone)");
 				if (my_button != null) {
 					UnityEngine.Object.Instantiate(bonus, transform.position, bonus.transform.rotation);

@@ -36,14 +36,14 @@ public class info_text_s : MonoBehaviour {
 			// counts.
 			if (start_time > 150) {
 				abs_angle = Mathf.Abs(this.gg_s.curr_angle);
-				if (!(abs_angle > 5)) {
+				if (abs_angle <= 5) {
 					curr_image = image_perfect;
 				}
 				// Bands: up to 5 degrees is perfect, over 5 up to 60 is good, over 60 is bad.
-				if (!(abs_angle <= 5)  && !(abs_angle > 60)) {
+				if (abs_angle > 5 && abs_angle <= 60) {
 					curr_image = image_good;
 				}
-				if (!(abs_angle <= 60)) {
+				if (abs_angle > 60) {
 					curr_image = image_bad;
 				}
 				// A 20-step blink: alpha falls 0.1 per step for 9 steps, rises for 11, then resets

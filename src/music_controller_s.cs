@@ -16,7 +16,7 @@ public class music_controller_s : MonoBehaviour {
 	public void FixedUpdate (){
 		// Picks a new track only when music is on and nothing is playing, so each track plays
 		// through.
-		if (mus_enabled == 1  && !((AudioSource)GetComponent(typeof(AudioSource))).isPlaying) {
+		if (mus_enabled == 1 && !((AudioSource)GetComponent(typeof(AudioSource))).isPlaying) {
 			// Ceil of value times 3 gives 1, 2 or 3; a value of exactly 0 gives 0 and leaves the
 			// clip unchanged.
 			random_mus = Mathf.Ceil(UnityEngine.Random.value * 3);

@@ -21,7 +21,7 @@ public class skelet_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y - grave, transform.position.z);
 			transform.position = new Vector3(transform.position.x, transform.position.y + up, transform.position.z);
 			// Clamps to y 0.6 and resets the fall speed, so it hops along the ground.
-			if (!(transform.position.y >= 0.6f)) {
+			if (transform.position.y < 0.6f) {
 				transform.position = new Vector3(transform.position.x, 0.6f, transform.position.z);
 				grave = 0;
 			}
@@ -58,7 +58,7 @@ public class skelet_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y + up, transform.position.z);
 			transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
 			transform.Rotate(0, 0, 20);
-			if (!(transform.position.y >= -4)) {
+			if (transform.position.y < -4) {
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
@@ -68,7 +68,7 @@ public class skelet_s : MonoBehaviour {
 			kill = 1;
 			// Resets the fall speed so the death arc starts with the full upward push.
 			grave = 0;
-			if (!(UnityEngine.Random.value <= 0.7f)) {
+			if (UnityEngine.Random.value > 0.7f) {
 				my_button = GameObject.Find("brain_exp_button(Clone)");
 				if (my_button != null) {
 					UnityEngine.Object.Instantiate(bonus, transform.position, bonus.transform.rotation);

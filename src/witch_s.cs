@@ -53,7 +53,7 @@ public class witch_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y + up, transform.position.z);
 			transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
 			transform.Rotate(0, 0, 20);
-			if (!(transform.position.y >= -4)) {
+			if (transform.position.y < -4) {
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
@@ -61,7 +61,7 @@ public class witch_s : MonoBehaviour {
 	public void OnMouseDown (){
 		if (kill == 0) {
 			kill = 1;
-			if (!(UnityEngine.Random.value <= 0.7f)) {
+			if (UnityEngine.Random.value > 0.7f) {
 				my_button = GameObject.Find("brain_exp_button(Clone)");
 				if (my_button != null) {
 					UnityEngine.Object.Instantiate(bonus, transform.position, bonus.transform.rotation);
