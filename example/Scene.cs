@@ -53,7 +53,7 @@ public static class Scene {
 		// The targets find the button by its clone's name.
 		var button = Make("brain_exp_button", typeof(brain_exp_button_s));
 		button.SetActive(false);
-		UnityEngine.Object.Instantiate(button, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+		UnityEngine.Object.Instantiate(button, new Vector3(0, 0, 0), Quaternion.identity);
 		Make("JSUseExample", typeof(JSUseExample), typeof(PlayServiceSignIn));
 	}
 	static GameObject Make (string name, params Type[] parts){

@@ -11,7 +11,7 @@ public class brain_bonus_s : MonoBehaviour {
 		// Drifts right 0.5 per step and is destroyed after 60 steps.
 		transform.position = new Vector3(transform.position.x + 0.5f, transform.position.y, transform.position.z);
 		if (step == 60) {
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -33,7 +33,7 @@ public class dust_s : MonoBehaviour {
 		((Renderer)GetComponent(typeof(Renderer))).material.SetColor("_Color", new Color(1, 1, 1, alpha));
 		step += 1;
 		if (step > 20) {
-			UnityEngine.Object.Destroy(this.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

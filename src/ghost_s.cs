@@ -39,7 +39,7 @@ public class ghost_s : MonoBehaviour {
 					transform.position = new Vector3(transform.position.x, transform.position.y - 0.1f, transform.position.z);
 				}
 				if (step == 300) {
-					UnityEngine.Object.Destroy(this.gameObject);
+					Destroy(gameObject);
 				}
 			}
 		}
@@ -52,7 +52,7 @@ public class ghost_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
 			transform.Rotate(0, 0, 20);
 			if (transform.position.y < -4) {
-				UnityEngine.Object.Destroy(this.gameObject);
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -63,7 +63,7 @@ public class ghost_s : MonoBehaviour {
 			if (UnityEngine.Random.value > 0.7f) {
 				my_button = GameObject.Find("brain_exp_button(Clone)");
 				if (my_button != null) {
-					UnityEngine.Object.Instantiate(bonus, transform.position, bonus.transform.rotation);
+					Instantiate(bonus, transform.position, bonus.transform.rotation);
 					my_button.SendMessage("add_brain");
 				}
 			}

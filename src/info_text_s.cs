@@ -20,22 +20,22 @@ public class info_text_s : MonoBehaviour {
 	int start_time;
 	gui_s gui_s;
 	public void Start (){
-		this.gui_s = GameObject.Find("gui").GetComponent("gui_s") as gui_s;
+		gui_s = GameObject.Find("gui").GetComponent("gui_s") as gui_s;
 		curr_image = image_bad;
 		// Position and size are fractions of the screen, so the badge scales with resolution.
 		x = Screen.width * 0.3660004f;
 		y = Screen.height * 0.1620000f;
 		width = Screen.width * 0.3440003f;
 		height = Screen.height * 0.3300003f;
-		this.gg_s = GameObject.Find("gg").GetComponent("gg_s") as gg_s;
+		gg_s = GameObject.Find("gg").GetComponent("gg_s") as gg_s;
 	}
 	public void FixedUpdate (){
-		if (this.gui_s.start == 1) {
+		if (gui_s.start == 1) {
 			start_time += 1;
 			// The rating waits 150 fixed steps after start, so only the angle after landing
 			// counts.
 			if (start_time > 150) {
-				abs_angle = Mathf.Abs(this.gg_s.curr_angle);
+				abs_angle = Mathf.Abs(gg_s.curr_angle);
 				if (abs_angle <= 5) {
 					curr_image = image_perfect;
 				}

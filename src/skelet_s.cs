@@ -48,7 +48,7 @@ public class skelet_s : MonoBehaviour {
 				// After step 200 it runs left 0.3 per step and is destroyed at step 500.
 				transform.position = new Vector3(transform.position.x - 0.3f, transform.position.y, transform.position.z);
 				if (step == 500) {
-					UnityEngine.Object.Destroy(this.gameObject);
+					Destroy(gameObject);
 				}
 			}
 		}
@@ -59,7 +59,7 @@ public class skelet_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
 			transform.Rotate(0, 0, 20);
 			if (transform.position.y < -4) {
-				UnityEngine.Object.Destroy(this.gameObject);
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -71,7 +71,7 @@ public class skelet_s : MonoBehaviour {
 			if (UnityEngine.Random.value > 0.7f) {
 				my_button = GameObject.Find("brain_exp_button(Clone)");
 				if (my_button != null) {
-					UnityEngine.Object.Instantiate(bonus, transform.position, bonus.transform.rotation);
+					Instantiate(bonus, transform.position, bonus.transform.rotation);
 					my_button.SendMessage("add_brain");
 				}
 			}

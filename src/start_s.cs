@@ -14,13 +14,13 @@ public class start_s : MonoBehaviour {
 			if (i * 25 <= 100) {
 				continue;
 			}
-			UnityEngine.Object.Instantiate(zombie_sign, new Vector3(i * 25, -0.22f, 0), Quaternion.Euler(0, 180, 0));
+			Instantiate(zombie_sign, new Vector3(i * 25, -0.22f, 0), Quaternion.Euler(0, 180, 0));
 		}
 		for (i = 0; i < 100; i++) {
 			// Earlier runs are read from keys head0 to head99; an empty value means no record.
 			curr_head = PlayerPrefs.GetString("head" + i.ToString());
 			if (curr_head != string.Empty) {
-				((GameObject)(UnityEngine.Object.Instantiate(old_head, new Vector3(UnityScript.Lang.UnityBuiltins.parseFloat(curr_head), -0.5f, -0.17f), Quaternion.Euler(0, 0, 0)))).SendMessage("head_number", i);
+				Instantiate(old_head, new Vector3(UnityScript.Lang.UnityBuiltins.parseFloat(curr_head), -0.5f, -0.17f), Quaternion.identity).SendMessage("head_number", i);
 			}
 		}
 	}

@@ -24,11 +24,11 @@ public class start_text_s : MonoBehaviour {
 		y = Screen.height * 0.0540000f;
 		width = Screen.width * 0.4000005f;
 		height = Screen.height * 0.4520006f;
-		this.gui_s = GameObject.Find("gui").GetComponent("gui_s") as gui_s;
+		gui_s = GameObject.Find("gui").GetComponent("gui_s") as gui_s;
 		sound_enabled = UnityScript.Lang.UnityBuiltins.parseFloat(PlayerPrefs.GetString("music"));
 	}
 	public void FixedUpdate (){
-		if (this.gui_s.start == 1) {
+		if (gui_s.start == 1) {
 			// Counts fixed steps from the start flag; at the default 0.02 s step, 25 steps are
 			// half a second.
 			time += 1;
@@ -71,7 +71,7 @@ public class start_text_s : MonoBehaviour {
 			}
 			// The object removes itself 40 steps after image_go appears.
 			if (time == 140) {
-				UnityEngine.Object.Destroy(this.gameObject);
+				Destroy(gameObject);
 			}
 		}
 	}

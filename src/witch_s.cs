@@ -44,7 +44,7 @@ public class witch_s : MonoBehaviour {
 			}
 			// Destroyed at step 600 if it is not tapped.
 			if (step == 600) {
-				UnityEngine.Object.Destroy(this.gameObject);
+				Destroy(gameObject);
 			}
 		}
 		else {
@@ -54,7 +54,7 @@ public class witch_s : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
 			transform.Rotate(0, 0, 20);
 			if (transform.position.y < -4) {
-				UnityEngine.Object.Destroy(this.gameObject);
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -64,7 +64,7 @@ public class witch_s : MonoBehaviour {
 			if (UnityEngine.Random.value > 0.7f) {
 				my_button = GameObject.Find("brain_exp_button(Clone)");
 				if (my_button != null) {
-					UnityEngine.Object.Instantiate(bonus, transform.position, bonus.transform.rotation);
+					Instantiate(bonus, transform.position, bonus.transform.rotation);
 					my_button.SendMessage("add_brain");
 				}
 			}

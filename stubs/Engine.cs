@@ -15,9 +15,9 @@ namespace UnityEngine {
 		}
 		// Copies the object with its children and parts; fields that referred inside the original
 		// refer to the copy's own parts. The copy is active, even where the original is a prefab.
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation){
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			var copies = new Dictionary<Object, Object>();
-			var copy = Copy((GameObject)original, copies);
+			var copy = Copy(original as GameObject, copies);
 			copy.name += "(Clone)";
 			copy.active = true;
 			foreach (var part in copies.Values) {
@@ -31,7 +31,7 @@ namespace UnityEngine {
 			}
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return copy;
+			return (T)(Object)copy;
 		}
 		static GameObject Copy (GameObject original, Dictionary<Object, Object> copies){
 			var copy = new GameObject(original.name) { active = original.active };
@@ -156,6 +156,7 @@ namespace UnityEngine {
 	public struct Quaternion {
 		// The Euler angles as they were given: the scripts turn one axis at a time.
 		public Vector3 eulerAngles;
+		public static Quaternion identity { get { return Euler(0, 0, 0); } }
 		public static Quaternion Euler (float x, float y, float z){
 			return new Quaternion { eulerAngles = new Vector3(x, y, z) };
 		}
