@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // One class: the stand-in engine's state is shared, so the tests run one at a time.
-public class JobTests {
+public class GameTests {
 	static void Run (int frames){
 		for (var i = 0; i < frames; i++) {
 			Player.Step();
